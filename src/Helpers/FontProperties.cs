@@ -59,7 +59,7 @@ namespace ObroRen.Helpers
         /// </summary>
         public static BaseColor GetBaseColor(string color)
         {
-            return WebColors.GetRGBColor(color);
+            return WebColors.GetRgbColor(color);
         }
     }
 }

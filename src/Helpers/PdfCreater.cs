@@ -172,8 +172,8 @@ namespace ObroRen.Helpers
                 string color = header.BarImageLabel.EngValue == PassedText ? "#53AF54" : "#E62F2D";
                 // Only the two label rows are coloured. The bar image row keeps the white
                 // background set by CreateCellBarImage.
-                Table11.GetRow(0).GetCells()[0].BackgroundColor = WebColors.GetRGBColor(color);
-                Table11.GetRow(1).GetCells()[0].BackgroundColor = WebColors.GetRGBColor(color);
+                Table11.GetRow(0).GetCells()[0].BackgroundColor = WebColors.GetRgbColor(color);
+                Table11.GetRow(1).GetCells()[0].BackgroundColor = WebColors.GetRgbColor(color);
 
                 Table21.AddCell(new BasePdfCell(BookingNumberLabelAe));
                 Table21.AddCell(new BasePdfCell(BookingNumberLabelEng));
@@ -254,7 +254,7 @@ namespace ObroRen.Helpers
 
                 // Only the left column gets the light green background. The gap and right column
                 // keep their default.
-                RowLeftSide.BackgroundColor = WebColors.GetRGBColor("#99E0BB");
+                RowLeftSide.BackgroundColor = WebColors.GetRgbColor("#99E0BB");
 
                 HeaderTable.WidthPercentage = 100;
                 HeaderTable.AddCell(RowLeftSide);
@@ -908,7 +908,6 @@ namespace ObroRen.Helpers
         private PdfPTable CreateCell(string text, int padding, iTextSharp.text.Font font, int HAlign, int VAligh, int TableDirection, int topPading)
         {
             PdfPTable table = new PdfPTable(1);
-            table.PaddingTop = topPading;
             table.RunDirection = TableDirection;
 
             PdfPCell cell1 = new BasePdfCell(new Phrase(padding, text, font), HAlign, VAligh);
@@ -921,7 +920,6 @@ namespace ObroRen.Helpers
         private PdfPTable CreateCellWithCellRef(string text, int padding, iTextSharp.text.Font font, int HAlign, int VAligh, int TableDirection, int topPading, PdfPCell cellReff)
         {
             PdfPTable table = new PdfPTable(1);
-            table.PaddingTop = topPading;
             table.RunDirection = TableDirection;
 
             PdfPCell cell1 = new BasePdfCell(new Phrase(padding, text, font), HAlign, VAligh);
@@ -935,7 +933,6 @@ namespace ObroRen.Helpers
         private PdfPTable CreateCell(string text, int padding, iTextSharp.text.Font font, int HAlign, int VAligh, int TableDirection, int topPading, int leftPadding)
         {
             PdfPTable table = new PdfPTable(1);
-            table.PaddingTop = topPading;
             table.RunDirection = TableDirection;
 
             PdfPCell cell1 = new BasePdfCell(new Phrase(padding, text, font), HAlign, VAligh);
@@ -949,7 +946,6 @@ namespace ObroRen.Helpers
         private PdfPTable CreateCellWithCellRef(string text, int padding, iTextSharp.text.Font font, int HAlign, int VAligh, int TableDirection, int topPading, int leftPadding, PdfPCell cellReff)
         {
             PdfPTable table = new PdfPTable(1);
-            table.PaddingTop = topPading;
             table.RunDirection = TableDirection;
 
             PdfPCell cell1 = new BasePdfCell(new Phrase(padding, text, font), HAlign, VAligh);
@@ -964,7 +960,6 @@ namespace ObroRen.Helpers
         private PdfPTable CreateCell(string text, int padding, iTextSharp.text.Font font, int HAlign, int VAligh, int TableDirection, int topPading, int leftPadding, int rightPadding)
         {
             PdfPTable table = new PdfPTable(1);
-            table.PaddingTop = topPading;
             table.RunDirection = TableDirection;
 
             PdfPCell cell1 = new BasePdfCell(new Phrase(padding, text, font), HAlign, VAligh);
@@ -979,7 +974,6 @@ namespace ObroRen.Helpers
         private PdfPTable CreateCell(string text, int padding, iTextSharp.text.Font font, int HAlign, int VAligh, int TableDirection, int topPading, int leftPadding, int rightPadding, PdfPCell cellReff)
         {
             PdfPTable table = new PdfPTable(1);
-            table.PaddingTop = topPading;
             table.RunDirection = TableDirection;
 
             PdfPCell cell1 = new BasePdfCell(new Phrase(padding, text, font), HAlign, VAligh);
@@ -995,7 +989,6 @@ namespace ObroRen.Helpers
         private PdfPTable CreateCell(string text, int padding, iTextSharp.text.Font font, int HAlign, int VAligh, int TableDirection, int topPading, int leftPadding, int rightPadding, int bottomPadding)
         {
             PdfPTable table = new PdfPTable(1);
-            table.PaddingTop = topPading;
             table.RunDirection = TableDirection;
 
             PdfPCell cell1 = new BasePdfCell(new Phrase(padding, text, font), HAlign, VAligh);
@@ -1011,7 +1004,6 @@ namespace ObroRen.Helpers
         private PdfPTable CreateCellWithCellRef(string text, int padding, iTextSharp.text.Font font, int HAlign, int VAligh, int TableDirection, int topPading, int leftPadding, int rightPadding, int bottomPadding, PdfPCell cellReff)
         {
             PdfPTable table = new PdfPTable(1);
-            table.PaddingTop = topPading;
             table.RunDirection = TableDirection;
 
             PdfPCell cell1 = new BasePdfCell(new Phrase(padding, text, font), HAlign, VAligh);
@@ -1033,10 +1025,9 @@ namespace ObroRen.Helpers
             iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(bytes);
 
             PdfPTable table = new PdfPTable(1);
-            table.PaddingTop = topPading;
 
             PdfPCell cell1 = new BasePdfCell(image, HAlign, VAligh);
-            cell1.BackgroundColor = BaseColor.WHITE;
+            cell1.BackgroundColor = BaseColor.White;
             cell1.PaddingTop = topPading;
             cell1.PaddingLeft = leftPadding;
 
@@ -1054,7 +1045,7 @@ namespace ObroRen.Helpers
             PdfPTable table = new PdfPTable(1);
 
             PdfPCell cell1 = new BasePdfCell(image, HAlign, VAligh);
-            cell1.BackgroundColor = BaseColor.WHITE;
+            cell1.BackgroundColor = BaseColor.White;
             cell1.PaddingTop = topPading;
             cell1.PaddingLeft = leftPadding;
 
@@ -1072,7 +1063,7 @@ namespace ObroRen.Helpers
             PdfPTable table = new PdfPTable(1);
 
             PdfPCell cell1 = new BasePdfCell(image, HAlign, VAligh);
-            cell1.BackgroundColor = BaseColor.WHITE;
+            cell1.BackgroundColor = BaseColor.White;
             cell1.PaddingTop = topPading;
             cell1.PaddingLeft = leftPadding;
             cell1.PaddingRight = rightPadding;
@@ -1094,7 +1085,7 @@ namespace ObroRen.Helpers
             PdfPTable table = new PdfPTable(1);
 
             PdfPCell cell1 = new BasePdfCell(image, HAlign, VAligh);
-            cell1.BackgroundColor = BaseColor.WHITE;
+            cell1.BackgroundColor = BaseColor.White;
 
             table.AddCell(cell1);
             table.WidthPercentage = 100;
@@ -1113,7 +1104,7 @@ namespace ObroRen.Helpers
             PdfPTable table = new PdfPTable(1);
 
             PdfPCell cell1 = new BasePdfCell(image, HAlign, VAligh);
-            cell1.BackgroundColor = BaseColor.WHITE;
+            cell1.BackgroundColor = BaseColor.White;
             cell1.PaddingTop = topPading;
             cell1.PaddingLeft = leftPadding;
             cell1.PaddingRight = rightPadding;

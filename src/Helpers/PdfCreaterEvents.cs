@@ -90,7 +90,7 @@ namespace ObroRen.Helpers
             // can show a total that is not yet known. The offset is measured with the Helvetica
             // base font at the regular font's size, while the text above is drawn in the footer
             // font; if those fonts differ, the total may sit apart from or overlap "of ".
-            cb.AddTemplate(footerTemplate, len1, 0, true);
+            cb.AddTemplate(footerTemplate, len1, 0);
 
 
         }
@@ -191,7 +191,6 @@ namespace ObroRen.Helpers
         private PdfPTable CreateCell(string text, int padding, iTextSharp.text.Font font, int HAlign, int VAligh, int TableDirection, int topPading, int leftPadding, int rightPadding)
         {
             PdfPTable table = new PdfPTable(1);
-            table.PaddingTop = topPading;
             table.RunDirection = TableDirection;
             PdfPCell cell = new BasePdfCell(new Phrase(padding, text, font), HAlign, VAligh);
             cell.PaddingTop = topPading;
@@ -214,11 +213,10 @@ namespace ObroRen.Helpers
             byte[] imageBytes = Convert.FromBase64String(System.Text.RegularExpressions.Regex.Replace(imagepath, @"^data:image\/[a-zA-Z]+;base64,", string.Empty));
             iTextSharp.text.Image bmp = iTextSharp.text.Image.GetInstance(imageBytes);
             PdfPTable table = new PdfPTable(1);
-            table.PaddingTop = topPading;
             PdfPCell cell = new BasePdfCell(bmp, HAlign, VAligh);
             cell.PaddingTop = topPading;
             cell.PaddingLeft = leftPadding;
-            cell.BackgroundColor = BaseColor.WHITE;
+            cell.BackgroundColor = BaseColor.White;
             table.AddCell(cell);
             return table;
         }
@@ -228,12 +226,11 @@ namespace ObroRen.Helpers
             byte[] imageBytes = Convert.FromBase64String(System.Text.RegularExpressions.Regex.Replace(imagepath, @"^data:image\/[a-zA-Z]+;base64,", string.Empty));
             iTextSharp.text.Image bmp = iTextSharp.text.Image.GetInstance(imageBytes);
             PdfPTable table = new PdfPTable(1);
-            table.PaddingTop = topPading;
             PdfPCell cell = new BasePdfCell(bmp, HAlign, VAligh);
             cell.PaddingTop = topPading;
             cell.PaddingLeft = leftPadding;
             cell.PaddingRight = rightPadding;
-            cell.BackgroundColor = BaseColor.WHITE;
+            cell.BackgroundColor = BaseColor.White;
 
             table.AddCell(cell);
             return table;
@@ -253,7 +250,7 @@ namespace ObroRen.Helpers
             cell.PaddingLeft = leftPadding;
             cell.PaddingRight = rightPadding;
             cell.PaddingBottom = bottomPadding;
-            cell.BackgroundColor = BaseColor.WHITE;
+            cell.BackgroundColor = BaseColor.White;
 
             table.AddCell(cell);
             return table;
@@ -268,7 +265,7 @@ namespace ObroRen.Helpers
             PdfPCell cell = new BasePdfCell(bmp, HAlign, VAligh);
             cell.PaddingTop = topPading;
             cell.PaddingLeft = leftPadding;
-            cell.BackgroundColor = BaseColor.WHITE;
+            cell.BackgroundColor = BaseColor.White;
             table.AddCell(cell);
             table.WidthPercentage = 100;
             return table;
@@ -284,7 +281,7 @@ namespace ObroRen.Helpers
             cell.PaddingTop = topPading;
             cell.PaddingLeft = leftPadding;
             cell.PaddingRight = rightPadding;
-            cell.BackgroundColor = BaseColor.WHITE;
+            cell.BackgroundColor = BaseColor.White;
 
             table.AddCell(cell);
             table.WidthPercentage = 100;
@@ -299,7 +296,7 @@ namespace ObroRen.Helpers
             bmp.ScalePercent(100);
             PdfPTable table = new PdfPTable(1);
             PdfPCell cell = new BasePdfCell(bmp, HAlign, VAligh);
-            cell.BackgroundColor = BaseColor.WHITE;
+            cell.BackgroundColor = BaseColor.White;
             table.AddCell(cell);
             table.WidthPercentage = 100;
             return table;
