@@ -61,8 +61,8 @@ namespace ObroRen.Helpers
         }
 
         /// <summary>
-        /// Builds the same document as CreateDocument and returns the stream object. By the time it
-        /// returns, Close has already closed that stream.
+        /// Builds the same document as CreateDocument and returns the written file opened for
+        /// reading; the caller owns and must dispose it.
         /// </summary>
         internal FileStream CreateFileStream(DocumentViewModel DocumentModel, string filePath)
         {
@@ -82,9 +82,9 @@ namespace ObroRen.Helpers
                 DocRef.NewPage();
 
                 Close();
-
-                return PdfStream;
             }
+
+            return new FileStream(filePath, FileMode.Open, FileAccess.Read);
         }
 
         /// <summary>
@@ -198,9 +198,7 @@ namespace ObroRen.Helpers
                 PdfPTable logoImageCell = new PdfPTable(1);//Right
 
                 PdfPTable logo = CreateCellImage(header.LogoImage, 2, 5, 0, 0, -22, 10);
-                // Both texts are the Arabic label, so this row shows the label twice in two styles
-                // and never shows the customer name.
-                PdfPTable customerNameLabel = HeaderCell_1_1_Ae(header.CustomerNameLabel.AeValue, header.CustomerNameLabel.AeValue,
+                PdfPTable customerNameLabel = HeaderCell_1_1_Ae(header.CustomerNameLabel.AeValue, header.CustomerName.AeValue,
                     Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor("#171c8f")),
                     Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor("#171c8f")));
                 PdfPTable customerName = HeaderCell_1_1(header.CustomerNameLabel.EngValue,

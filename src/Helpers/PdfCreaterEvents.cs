@@ -153,9 +153,11 @@ namespace ObroRen.Helpers
             PdfPCell c1 = new BasePdfCell(new Phrase(0, FooterModel.LegalDisclaimerLabel.EngValue, fontLabel), 0, 4, 10, 10);
             PdfPCell c2 = new BasePdfCell(new Phrase(0, FooterModel.LegalDisclaimer.EngValue, fontValue), 0, 4, 10, 0);
             PdfPCell c3 = new BasePdfCell(new Phrase(0, FooterModel.Message1.EngValue, fontValue), 0, 4, 10, 0);
+            PdfPCell c7 = new BasePdfCell(new Phrase(0, FooterModel.Link.EngValue, fontValue), 0, 4, 10, 0);
             tab.AddCell(c1);
             tab.AddCell(c2);
             tab.AddCell(c3);
+            tab.AddCell(c7);
 
 
             PdfPTable tab1 = new PdfPTable(1);
@@ -165,9 +167,11 @@ namespace ObroRen.Helpers
             PdfPCell c4 = new BasePdfCell(new Phrase(0, FooterModel.LegalDisclaimerLabel.AeValue, fontLabel), 0, 4, 0, 10, 10, 0);
             PdfPCell c5 = new BasePdfCell(new Phrase(0, FooterModel.LegalDisclaimer.AeValue, fontValue), 0, 4, 0, 0, 10, 0);
             PdfPCell c6 = new BasePdfCell(new Phrase(0, FooterModel.Message1.AeValue, fontValue), 0, 4, 0, 0, 10, 0);
+            PdfPCell c8 = new BasePdfCell(new Phrase(0, FooterModel.Link.AeValue, fontValue), 0, 4, 0, 0, 10, 0);
             tab1.AddCell(c4);
             tab1.AddCell(c5);
             tab1.AddCell(c6);
+            tab1.AddCell(c8);
 
             table.AddCell(new BasePdfCell(tab));
             table.AddCell(new BasePdfCell(tab1));
