@@ -23,6 +23,7 @@ namespace ObroRen.Tests
             Assert.Contains("Test Result", page);
             Assert.Contains("Ahmed Ali", page);
             Assert.Contains("سعيد مروان", TestModel.AsArabic(page));
+            Assert.Contains("التكرار", TestModel.AsArabic(page));
             Assert.Contains("Minor mistake 2.", page);
             Assert.Contains("Major mistake 2.", page);
             Assert.Contains("Examiner Notes", page);

@@ -1296,6 +1296,7 @@ namespace ObroRen.Helpers
             string LTR = '\u200E'.ToString();
 
             PdfPCell cell2 = new BasePdfCell(new Phrase(0, $"{engTextCenter} - {LTR}{AeTextCenter}", fontLabel), 1 /*HAlign*/, 4 /*VAligh*/, 0, 10);
+            cell2.RunDirection = 2;
 
             PdfPTable table2 = new PdfPTable(1);
             table2.RunDirection = 3;
@@ -1319,6 +1320,7 @@ namespace ObroRen.Helpers
             string LTR = '\u200E'.ToString();
 
             PdfPCell cell2 = new BasePdfCell(new Phrase(0, $"{engTextCenter} - {LTR}{AeTextCenter}", fontLabel), 1 /*HAlign*/, 4 /*VAligh*/, 0, topPadding);
+            cell2.RunDirection = 2;
 
             PdfPTable table2 = new PdfPTable(1);
             table2.RunDirection = 3;
