@@ -658,8 +658,7 @@ namespace ObroRen.Helpers
                 var item = container1[i];
 
                 // isSecondPage flips only once, at the first break. After that, every break uses
-                // the 21-line size without resetting the counter. For example, breaks come at
-                // counts 21, 42 and so on.
+                // the 21-line size, and each break resets the counter.
                 var itemsPerPage = !isSecondPage ? 15 : 21;
                 var restItems = itemsNumber % itemsPerPage;
 
@@ -694,11 +693,11 @@ namespace ObroRen.Helpers
                         if (!isSecondPage)
                         {
                             isSecondPage = true;
-                            // The counter is reset to 0 and the increment below makes it 1.
-                            // Counting on the second page therefore starts the same way as on the
-                            // first.
-                            itemsNumber = 0;//reset items cout
                         }
+                        // The counter is reset to 0 and the increment below makes it 1.
+                        // Counting on every new page therefore starts the same way as on the
+                        // first.
+                        itemsNumber = 0;//reset items cout
 
                         item.IsPageBreak = true;
                     }
