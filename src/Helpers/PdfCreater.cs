@@ -114,14 +114,14 @@ namespace ObroRen.Helpers
                 //Init 1
                 PdfPTable tableCenter = new PdfPTable(1);
 
-                PdfPTable titleArabic = CreateArabicCell(header.Title.AeValue, 0, Fonts.DRALADEX_Office_Bold_18ptWithColor(FontProperties.GetBaseColor("#171c8f")), 0, 5, 20, 0, 20);//Arabic Title
-                PdfPTable titleEnglish = CreateEnglishCell(header.Title.EngValue, 0, Fonts.DRALADEX_Office_Bold_18ptWithColor(FontProperties.GetBaseColor("#171c8f")), 2, 5, 0, 0, 20);//English Title
+                PdfPTable titleArabic = CreateArabicCell(header.Title.AeValue, 0, Fonts.DRALADEX_Office_Bold_18ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)), 0, 5, 20, 0, 20);//Arabic Title
+                PdfPTable titleEnglish = CreateEnglishCell(header.Title.EngValue, 0, Fonts.DRALADEX_Office_Bold_18ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)), 2, 5, 0, 0, 20);//English Title
 
-                PdfPTable subTitleArabic = CreateArabicCell(header.SubTitle.AeValue, 0, Fonts.DRALADEX_Office_Regular_12ptWithColor(FontProperties.GetBaseColor("#0d1692")), 0, 5, 10, 0, 20);//Arabic Sub Title
-                PdfPTable subTitleEnglish = CreateEnglishCell(header.SubTitle.EngValue, 0, Fonts.DRALADEX_Office_Regular_12ptWithColor(FontProperties.GetBaseColor("#0d1692")), 2, 5, 0, 0, 20);//English Sub Title
+                PdfPTable subTitleArabic = CreateArabicCell(header.SubTitle.AeValue, 0, Fonts.DRALADEX_Office_Regular_12ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_SUB_HEADER_TEXT_COLOR)), 0, 5, 10, 0, 20);//Arabic Sub Title
+                PdfPTable subTitleEnglish = CreateEnglishCell(header.SubTitle.EngValue, 0, Fonts.DRALADEX_Office_Regular_12ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_SUB_HEADER_TEXT_COLOR)), 2, 5, 0, 0, 20);//English Sub Title
 
-                PdfPTable subTitle2Arabic = CreateArabicCell(header.SubTitle2.AeValue, 0, Fonts.DRALADEX_Office_Regular_10ptWithColor(FontProperties.GetBaseColor("#0d1692")), 0, 5, 20, 20, 20);//Arabic Sub Title2
-                PdfPTable subTitle2English = CreateEnglishCell(header.SubTitle2.EngValue, 0, Fonts.DRALADEX_Office_Regular_10ptWithColor(FontProperties.GetBaseColor("#0d1692")), 0, 5, 10, 20, 20);//English Sub Title2
+                PdfPTable subTitle2Arabic = CreateArabicCell(header.SubTitle2.AeValue, 0, Fonts.DRALADEX_Office_Regular_10ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_SUB_TEXT_COLOR)), 0, 5, 20, 20, 20);//Arabic Sub Title2
+                PdfPTable subTitle2English = CreateEnglishCell(header.SubTitle2.EngValue, 0, Fonts.DRALADEX_Office_Regular_10ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_SUB_TEXT_COLOR)), 0, 5, 10, 20, 20);//English Sub Title2
 
                 tableCenter.AddCell(new BasePdfCell(titleArabic));
                 tableCenter.AddCell(new BasePdfCell(titleEnglish));
@@ -133,14 +133,14 @@ namespace ObroRen.Helpers
                 // each language grouped instead of alternating.
                 foreach (var model in header.SubTitle2List)
                 {
-                    PdfPTable subTitle2rest = CreateArabicCell(model.AeValue, 0, Fonts.DRALADEX_Office_Regular_10ptWithColor(FontProperties.GetBaseColor("#0d1692")), 0, 5, 0, 20, 20);
+                    PdfPTable subTitle2rest = CreateArabicCell(model.AeValue, 0, Fonts.DRALADEX_Office_Regular_10ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_SUB_TEXT_COLOR)), 0, 5, 0, 20, 20);
                     tableCenter.AddCell(new BasePdfCell(subTitle2rest));
                 }
 
                 tableCenter.AddCell(new BasePdfCell(subTitle2English));
                 foreach (var model in header.SubTitle2List)
                 {
-                    PdfPTable subTitle2restEng = CreateEnglishCell(model.EngValue, 0, Fonts.DRALADEX_Office_Regular_10ptWithColor(FontProperties.GetBaseColor("#0d1692")), 0, 5, 0, 20);
+                    PdfPTable subTitle2restEng = CreateEnglishCell(model.EngValue, 0, Fonts.DRALADEX_Office_Regular_10ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_SUB_TEXT_COLOR)), 0, 5, 0, 20);
                     tableCenter.AddCell(new BasePdfCell(subTitle2restEng));
                 }
 
@@ -156,9 +156,9 @@ namespace ObroRen.Helpers
 
                 PdfPTable Bard = CreateCellBarImage(header.BarImage, 0, 1, 5, 10, 10, 10, 10);
 
-                PdfPTable BookingNumberLabelAe = CreateArabicCell(header.ReferenceLabel.AeValue, 0, Fonts.DRALADEX_Office_Bold_10ptWithColor(FontProperties.GetBaseColor("#0d1692")), 0, 5, 60, 0, 10);
-                PdfPTable BookingNumberLabelEng = CreateEnglishCell(header.ReferenceLabel.EngValue, 0, Fonts.DRALADEX_Office_Bold_10ptWithColor(FontProperties.GetBaseColor("#0d1692")), 2, 5, 0, 0, 10);
-                PdfPTable BookingNumberValue = CreateEnglishCell(header.ReferenceNumber, 0, Fonts.DRALADEX_Office_Bold_10ptWithColor(FontProperties.GetBaseColor("#171c8f")), 2, 5, 0, 0, 10, 5);
+                PdfPTable BookingNumberLabelAe = CreateArabicCell(header.ReferenceLabel.AeValue, 0, Fonts.DRALADEX_Office_Bold_10ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_REF_LABEL_TEXT_COLOR)), 0, 5, 60, 0, 10);
+                PdfPTable BookingNumberLabelEng = CreateEnglishCell(header.ReferenceLabel.EngValue, 0, Fonts.DRALADEX_Office_Bold_10ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_REF_LABEL_TEXT_COLOR)), 2, 5, 0, 0, 10);
+                PdfPTable BookingNumberValue = CreateEnglishCell(header.ReferenceNumber, 0, Fonts.DRALADEX_Office_Bold_10ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_REF_TEXT_COLOR)), 2, 5, 0, 0, 10, 5);
 
                 // Sets a negative Top on the Arabic badge label's inner cell. This only adjusts
                 // that cell's position relative to the English label.
@@ -169,7 +169,7 @@ namespace ObroRen.Helpers
 
                 // The badge is green only when the English label exactly equals "Passed". Any
                 // other text, including different case, shows red.
-                string color = header.BarImageLabel.EngValue == PassedText ? "#53AF54" : "#E62F2D";
+                string color = header.BarImageLabel.EngValue == PassedText ? PageConstants.HEADER_TEST_PASSED_BG_COLOR : PageConstants.HEADER_TEST_FAILED_BG_COLOR;
                 // Only the two label rows are coloured. The bar image row keeps the white
                 // background set by CreateCellBarImage.
                 Table11.GetRow(0).GetCells()[0].BackgroundColor = WebColors.GetRgbColor(color);
@@ -199,39 +199,39 @@ namespace ObroRen.Helpers
 
                 PdfPTable logo = CreateCellImage(header.LogoImage, 2, 5, 0, 0, -22, 10);
                 PdfPTable customerNameLabel = HeaderCell_1_1_Ae(header.CustomerNameLabel.AeValue, header.CustomerName.AeValue,
-                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor("#171c8f")),
-                    Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor("#171c8f")));
+                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)),
+                    Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)));
                 PdfPTable customerName = HeaderCell_1_1(header.CustomerNameLabel.EngValue,
                     header.CustomerName.EngValue,
-                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor("#171c8f")),
-                    Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor("#171c8f")));
+                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)),
+                    Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)));
                 PdfPTable trafficCodeNumber = HeaderCell_1_3(header.TraficCodeNumberLabel.EngValue, header.TrafficCodeNumber, header.TraficCodeNumberLabel.AeValue,
-                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor("#171c8f")),
-                    Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor("#171c8f")));
+                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)),
+                    Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)));
                 PdfPTable testLocation = HeaderCell_2_2(header.TestLocationLabel.EngValue, header.TestLocation.EngValue, header.TestLocationLabel.AeValue, header.TestLocation.AeValue,
-                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor("#171c8f")),
-                    Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor("#171c8f")));
+                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)),
+                    Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)));
                 PdfPTable testDate = HeaderCell_1_3(header.TestDateLabel.EngValue, header.TestDate, header.TestDateLabel.AeValue,
-                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor("#171c8f")),
-                    Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor("#171c8f")));
+                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)),
+                    Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)));
                 PdfPTable testTimeTo = HeaderCell_1_3(header.TestTimeToLabel.EngValue, header.TestTimeTo, header.TestTimeToLabel.AeValue,
-                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor("#171c8f")),
-                    Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor("#171c8f")));
+                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)),
+                    Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)));
                 PdfPTable testDuration = HeaderCell_1_3(header.TestDurationLabel.EngValue, header.TestDuration, header.TestDurationLabel.AeValue,
-                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor("#171c8f")),
-                    Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor("#171c8f")));
+                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)),
+                    Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)));
                 PdfPTable numberOfMajorMistakes = HeaderCell_1_3(header.NumberOfMajorMistakesLabel.EngValue, header.NumberOfMajorMistakes, header.NumberOfMajorMistakesLabel.AeValue,
-                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor("#171c8f")),
-                    Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor("#171c8f")));
+                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)),
+                    Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)));
                 PdfPTable numberOfMinorMistakes = HeaderCell_1_3(header.NumberOfMinorMistakesLabel.EngValue, header.NumberOfMinorMistakes, header.NumberOfMinorMistakesLabel.AeValue,
-                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor("#171c8f")),
-                    Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor("#171c8f")));
+                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)),
+                    Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)));
                 PdfPTable examinerName = HeaderCell_2_2(header.ExaminerNameLabel.EngValue, header.ExaminerName.EngValue, header.ExaminerNameLabel.AeValue, header.ExaminerName.AeValue,
-                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor("#171c8f")),
-                    Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor("#171c8f")));
+                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)),
+                    Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)));
                 PdfPTable idNumber = HeaderCell_1_3(header.IdNumberLabel.EngValue, header.IdNumber, header.IdNumberLabel.AeValue,
-                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor("#171c8f")),
-                    Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor("#171c8f")));
+                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)),
+                    Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)));
 
                 // Add items to the logo side
                 logoImageCell.AddCell(new BasePdfCell(logo));
@@ -252,7 +252,7 @@ namespace ObroRen.Helpers
 
                 // Only the left column gets the light green background. The gap and right column
                 // keep their default.
-                RowLeftSide.BackgroundColor = WebColors.GetRgbColor("#99E0BB");
+                RowLeftSide.BackgroundColor = WebColors.GetRgbColor(PageConstants.HEADER_TOP_LEFT_BG_COLOR);
 
                 HeaderTable.WidthPercentage = 100;
                 HeaderTable.AddCell(RowLeftSide);
@@ -481,9 +481,9 @@ namespace ObroRen.Helpers
                 // padding when isFirstPage is true.
                 PrintMistakesSubHeader(notes.Label, tableCenter, ref itemNumber, isFirstPage);
 
-                PdfPTable notesCell = CreateCell_1_2(notes.Notes.EngValue, notes.Notes.AeValue, Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor("#171c8f")));
+                PdfPTable notesCell = CreateCell_1_2(notes.Notes.EngValue, notes.Notes.AeValue, Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor(PageConstants.LINE_TEXT_COLOR)));
                 // A blank two-column row is added after the notes as spacing below them.
-                PdfPTable notesCellEmptyLine = CreateCell_1_2(string.Empty, string.Empty, Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor("#171c8f")));
+                PdfPTable notesCellEmptyLine = CreateCell_1_2(string.Empty, string.Empty, Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor(PageConstants.LINE_TEXT_COLOR)));
 
                 tableCenter.AddCell(new BasePdfCell(notesCell));
                 tableCenter.AddCell(new BasePdfCell(notesCellEmptyLine));
@@ -500,9 +500,9 @@ namespace ObroRen.Helpers
         private void PrintMistakesHeader(ValueViewModel mistakeModel, ValueViewModel recurrenceModel, PdfPTable container, ref int itemNumber, bool requiredTopPadding)
         {
             PdfPTable MistakeHeader = requiredTopPadding ? CreateHeaderCell_1_3(mistakeModel.EngValue, recurrenceModel.EngValue, recurrenceModel.AeValue, mistakeModel.AeValue,
-                                                                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor("#171c8f")), 100) :
+                                                                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor(PageConstants.LINE_HEADER_COLOR)), 100) :
                                                          CreateHeaderCell_1_3(mistakeModel.EngValue, recurrenceModel.EngValue, recurrenceModel.AeValue, mistakeModel.AeValue,
-                                                                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor("#171c8f")));
+                                                                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor(PageConstants.LINE_HEADER_COLOR)));
             container.AddCell(new BasePdfCell(MistakeHeader));
             itemNumber += 1;
         }
@@ -514,7 +514,7 @@ namespace ObroRen.Helpers
         private void PrintMistakesSubHeader(ValueViewModel mistakeModel, PdfPTable container, ref int itemNumber)
         {
             PdfPTable MistakeHeader = CreateHeaderCell_1_2(mistakeModel.EngValue, mistakeModel.AeValue,
-                                                           Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor("#171c8f")));
+                                                           Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor(PageConstants.LINE_HEADER_COLOR)));
             container.AddCell(new BasePdfCell(MistakeHeader));
             itemNumber += 1;
         }
@@ -538,9 +538,9 @@ namespace ObroRen.Helpers
         private void PrintMistakesSubHeader(ValueViewModel mistakeModel, PdfPTable container, ref int itemNumber, bool requiredTopPadding)
         {
             PdfPTable MistakeHeader = requiredTopPadding ? CreateHeaderCell_1_2(mistakeModel.EngValue, mistakeModel.AeValue,
-                                                           Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor("#171c8f")), 0, 100) :
+                                                           Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor(PageConstants.LINE_HEADER_COLOR)), 0, 100) :
                                                            CreateHeaderCell_1_2(mistakeModel.EngValue, mistakeModel.AeValue,
-                                                           Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor("#171c8f")));
+                                                           Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor(PageConstants.LINE_HEADER_COLOR)));
             container.AddCell(new BasePdfCell(MistakeHeader));
             itemNumber += 1;
         }
@@ -786,7 +786,7 @@ namespace ObroRen.Helpers
 
                     // The first item on a new page always gets the first-line padding, because it
                     // sits directly under the repeated sub-title.
-                    PdfPTable cellItem = CreateDetailCell_1_3(line.Name.EngValue, line.RecurrenceValue, line.Name.AeValue, Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor("#171c8f")), true);
+                    PdfPTable cellItem = CreateDetailCell_1_3(line.Name.EngValue, line.RecurrenceValue, line.Name.AeValue, Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor(PageConstants.LINE_TEXT_COLOR)), true);
                     mistakesTable.AddCell(new BasePdfCell(cellItem));
                 }
                 else
@@ -796,7 +796,7 @@ namespace ObroRen.Helpers
                     // The extra padding applies when the item directly follows its category
                     // heading.
                     var prevLine = convertedLinesToAdd[l - 1];
-                    PdfPTable cellItem = CreateDetailCell_1_3(line.Name.EngValue, line.RecurrenceValue, line.Name.AeValue, Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor("#171c8f")), prevLine.IsSubCategory);
+                    PdfPTable cellItem = CreateDetailCell_1_3(line.Name.EngValue, line.RecurrenceValue, line.Name.AeValue, Fonts.DRALADEX_Office_Light_8ptWithColor(FontProperties.GetBaseColor(PageConstants.LINE_TEXT_COLOR)), prevLine.IsSubCategory);
                     mistakesTable.AddCell(new BasePdfCell(cellItem));
                 }
             }

@@ -66,7 +66,7 @@ namespace ObroRen.Helpers
                 PdfPTable tableHeader = CreateHeader(writer, document);
                 tableHeader.WriteSelectedRows(0, -1, document.PageSize.GetLeft(0), document.PageSize.GetTop(0), writer.DirectContent);
             }
-            PdfPTable tableFooter = CreateFooter(writer, document, Fonts.DRALADEX_Office_Regular_8pt_FooterWithColor(FontProperties.GetBaseColor("#ff0000")), Fonts.DRALADEX_Office_Regular_8ptWithColor(FontProperties.GetBaseColor("#ff0000")));
+            PdfPTable tableFooter = CreateFooter(writer, document, Fonts.DRALADEX_Office_Regular_8pt_FooterWithColor(FontProperties.GetBaseColor(PageConstants.FOOTER_TEXT_COLOR)), Fonts.DRALADEX_Office_Regular_8ptWithColor(FontProperties.GetBaseColor(PageConstants.FOOTER_TEXT_COLOR)));
             // The footer table's top edge is placed 80 points above the bottom of the page, so the
             // footer must fit in that band to stay above the page-count line and inside the page.
             tableFooter.WriteSelectedRows(0, -1, document.PageSize.GetLeft(0), document.PageSize.GetBottom(80), writer.DirectContent);
@@ -122,9 +122,9 @@ namespace ObroRen.Helpers
             PdfPTable tab = new PdfPTable(1);
             // The Arabic label uses a right-to-left run direction and a 40-point top padding, and
             // the English label and value follow under it in the same one-column table.
-            PdfPTable c1 = CreateArabicCell(HeaderModel.ReferenceNumberLabel.AeValue, 0, Fonts.DRALADEX_Office_Bold_10ptWithColor(FontProperties.GetBaseColor("#0d1692")), 0, 5, 40, 0, 10);
-            PdfPTable c2 = CreateEnglishCell(HeaderModel.ReferenceNumberLabel.EngValue, 0, Fonts.DRALADEX_Office_Bold_10ptWithColor(FontProperties.GetBaseColor("#0d1692")), 2, 5, 0, 0, 10);
-            PdfPTable c3 = CreateEnglishCell(HeaderModel.ReferenceNumber, 0, Fonts.DRALADEX_Office_Bold_10ptWithColor(FontProperties.GetBaseColor("#171c8f")), 2, 5, 0, 0, 10);
+            PdfPTable c1 = CreateArabicCell(HeaderModel.ReferenceNumberLabel.AeValue, 0, Fonts.DRALADEX_Office_Bold_10ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_REF_LABEL_TEXT_COLOR)), 0, 5, 40, 0, 10);
+            PdfPTable c2 = CreateEnglishCell(HeaderModel.ReferenceNumberLabel.EngValue, 0, Fonts.DRALADEX_Office_Bold_10ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_REF_LABEL_TEXT_COLOR)), 2, 5, 0, 0, 10);
+            PdfPTable c3 = CreateEnglishCell(HeaderModel.ReferenceNumber, 0, Fonts.DRALADEX_Office_Bold_10ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_REF_TEXT_COLOR)), 2, 5, 0, 0, 10);
             tab.AddCell(new BasePdfCell(c1));
             tab.AddCell(new BasePdfCell(c2));
             tab.AddCell(new BasePdfCell(c3));
