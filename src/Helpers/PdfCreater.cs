@@ -39,7 +39,7 @@ namespace ObroRen.Helpers
         {
             using (var fs = PdfStream = new FileStream(filePath, FileMode.Create))
             {
-                DocRef = new Document(PageSize.A4, 20f, 20f, 20f, 20f);
+                DocRef = new Document(PageSize.A4, PageConstants.PAGE_LEFT_MARGIN, PageConstants.PAGE_RIGHT_MARGIN, PageConstants.PAGE_TOP_MARGIN, PageConstants.PAGE_BOTTOM_MARGIN);
 
                 WriterRef = PdfWriter.GetInstance(DocRef, PdfStream);
 
@@ -68,7 +68,7 @@ namespace ObroRen.Helpers
         {
             using (var fs = PdfStream = new FileStream(filePath, FileMode.Create))
             {
-                DocRef = new Document(PageSize.A4, 20f, 20f, 20f, 20f);
+                DocRef = new Document(PageSize.A4, PageConstants.PAGE_LEFT_MARGIN, PageConstants.PAGE_RIGHT_MARGIN, PageConstants.PAGE_TOP_MARGIN, PageConstants.PAGE_BOTTOM_MARGIN);
 
                 WriterRef = PdfWriter.GetInstance(DocRef, PdfStream);
 
@@ -336,11 +336,11 @@ namespace ObroRen.Helpers
 
                     // isFirstPage becomes true after the first break, which switches the modulo
                     // from 14 to 20.
-                    var restItems = !isFirstPage ? (itemNumber % 14) : (itemNumber % 20);
+                    var restItems = !isFirstPage ? (itemNumber % PageConstants.DETAIL_LINES_PER_FIRSTPAGE) : (itemNumber % PageConstants.DETAIL_LINES_PER_PAGE);
                     var canPrintOnSamepage = restItems == 0;
                     // Also flushes at the last item of a category while the page count is at most
                     // 20. Each such category ends its page.
-                    var canPrintLastItem = itemNumber <= 20 && j == categoryItems;
+                    var canPrintLastItem = itemNumber <= PageConstants.DETAIL_LINES_PER_PAGE && j == categoryItems;
 
                     if (canPrintOnSamepage || canPrintLastItem)
                     {
@@ -367,7 +367,7 @@ namespace ObroRen.Helpers
                     itemNumber++;
                 }
 
-                if (i == totalCategories && itemNumber % 20 > 0)
+                if (i == totalCategories && itemNumber % PageConstants.DETAIL_LINES_PER_PAGE > 0)
                 {
                     isLastPage = true;
                 }
@@ -421,9 +421,9 @@ namespace ObroRen.Helpers
                     var cellItem = CreateDetailCell_1_3(currentItem.EngValue, recurrence, currentItem.AeValue, Fonts.DRALADEX_Office_Light_8pt);
                     tableCenter.AddCell(new BasePdfCell(cellItem));
 
-                    var restItems = !isFirstPage ? (itemNumber % 14) : (itemNumber % 20);
+                    var restItems = !isFirstPage ? (itemNumber % PageConstants.DETAIL_LINES_PER_FIRSTPAGE) : (itemNumber % PageConstants.DETAIL_LINES_PER_PAGE);
                     var canPrintOnSamepage = restItems == 0;
-                    var canPrintLastItem = itemNumber <= 20 && j == categoryItems;
+                    var canPrintLastItem = itemNumber <= PageConstants.DETAIL_LINES_PER_PAGE && j == categoryItems;
 
                     // Unlike the minor version, both conditions must hold here. A page is flushed
                     // only when it is full and a category ends on the same item.
@@ -450,7 +450,7 @@ namespace ObroRen.Helpers
                     itemNumber++;
                 }
 
-                if (i == totalCategories && itemNumber % 20 > 0)
+                if (i == totalCategories && itemNumber % PageConstants.DETAIL_LINES_PER_PAGE > 0)
                 {
                     isLastPage = true;
                 }
@@ -500,7 +500,7 @@ namespace ObroRen.Helpers
         private void PrintMistakesHeader(ValueViewModel mistakeModel, ValueViewModel recurrenceModel, PdfPTable container, ref int itemNumber, bool requiredTopPadding)
         {
             PdfPTable MistakeHeader = requiredTopPadding ? CreateHeaderCell_1_3(mistakeModel.EngValue, recurrenceModel.EngValue, recurrenceModel.AeValue, mistakeModel.AeValue,
-                                                                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor(PageConstants.LINE_HEADER_COLOR)), 100) :
+                                                                    Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor(PageConstants.LINE_HEADER_COLOR)), PageConstants.DOCUMENT_TOP_MARGIN) :
                                                          CreateHeaderCell_1_3(mistakeModel.EngValue, recurrenceModel.EngValue, recurrenceModel.AeValue, mistakeModel.AeValue,
                                                                     Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor(PageConstants.LINE_HEADER_COLOR)));
             container.AddCell(new BasePdfCell(MistakeHeader));
@@ -523,7 +523,7 @@ namespace ObroRen.Helpers
         {
             PdfPTable MistakeHeader = requiredTopPadding ? CreateHeaderCell_1_3(mistakeModel.EngValue,
                                                                             recurrenceModel.EngValue, recurrenceModel.AeValue, mistakeModel.AeValue,
-                                                                            Fonts.DRALADEX_Office_Bold_8pt, 100) :
+                                                                            Fonts.DRALADEX_Office_Bold_8pt, PageConstants.DOCUMENT_TOP_MARGIN) :
                                                            CreateHeaderCell_1_3(mistakeModel.EngValue,
                                                                             recurrenceModel.EngValue, recurrenceModel.AeValue, mistakeModel.AeValue,
                                                                             Fonts.DRALADEX_Office_Bold_8pt);
@@ -538,7 +538,7 @@ namespace ObroRen.Helpers
         private void PrintMistakesSubHeader(ValueViewModel mistakeModel, PdfPTable container, ref int itemNumber, bool requiredTopPadding)
         {
             PdfPTable MistakeHeader = requiredTopPadding ? CreateHeaderCell_1_2(mistakeModel.EngValue, mistakeModel.AeValue,
-                                                           Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor(PageConstants.LINE_HEADER_COLOR)), 0, 100) :
+                                                           Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor(PageConstants.LINE_HEADER_COLOR)), 0, PageConstants.DOCUMENT_TOP_MARGIN) :
                                                            CreateHeaderCell_1_2(mistakeModel.EngValue, mistakeModel.AeValue,
                                                            Fonts.DRALADEX_Office_Bold_8ptWithColor(FontProperties.GetBaseColor(PageConstants.LINE_HEADER_COLOR)));
             container.AddCell(new BasePdfCell(MistakeHeader));
@@ -1095,8 +1095,8 @@ namespace ObroRen.Helpers
             iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(bytes);
 
             // The logo is forced to 150 by 40 regardless of its aspect ratio.
-            image.ScaleAbsoluteWidth(150);
-            image.ScaleAbsoluteHeight(40);
+            image.ScaleAbsoluteWidth(PageConstants.PAGE_LOGO_WIDTH);
+            image.ScaleAbsoluteHeight(PageConstants.PAGE_LOGO_HEIGHT);
 
             PdfPTable table = new PdfPTable(1);
 
@@ -1117,7 +1117,7 @@ namespace ObroRen.Helpers
             PdfPTable row1 = new PdfPTable(2);
 
             PdfPCell cell11 = new BasePdfCell(new Phrase(0, text1, fontValue), 0 /*HAlign*/, 4 /*VAligh*/, 0, 0, 0, 5);
-            cell11.MinimumHeight = 20;
+            cell11.MinimumHeight = PageConstants.NOTES_HEIGHT;
             row1.AddCell(cell11);
 
             PdfPTable cell12table = new PdfPTable(1);
@@ -1125,7 +1125,7 @@ namespace ObroRen.Helpers
             // and ordered from the right inside this nested one-cell table.
             cell12table.RunDirection = 3;
             PdfPCell cell12 = new BasePdfCell(new Phrase(0, text2, fontValue), 0 /*HAlign*/, 4 /*VAligh*/, 0, 0, 0, 5);
-            cell12.MinimumHeight = 20;
+            cell12.MinimumHeight = PageConstants.NOTES_HEIGHT;
             cell12table.AddCell(new BasePdfCell(cell12, true));
             row1.AddCell(new BasePdfCell(cell12table, true));
 
@@ -1142,14 +1142,14 @@ namespace ObroRen.Helpers
         {
             PdfPTable table = new PdfPTable(3);
             PdfPCell cell1 = new BasePdfCell(new Phrase(0, cellText1, fontLabel), 0 /*HAlign*/, 4, 0, 0);
-            cell1.MinimumHeight = 30;
+            cell1.MinimumHeight = PageConstants.HeaderLineHeight;
             PdfPCell cell2 = new BasePdfCell(new Phrase(0, cellText2, fontValue), 1, 4, 0, 10, 0, 2);
-            cell2.MinimumHeight = 30;
+            cell2.MinimumHeight = PageConstants.HeaderLineHeight;
 
             PdfPTable cellTable3 = new PdfPTable(1);
             cellTable3.RunDirection = 3;
             PdfPCell cell3 = new BasePdfCell(new Phrase(0, cellText3, fontLabel), 0 /*HAlign*/, 4, 0, 0);
-            cell3.MinimumHeight = 30;
+            cell3.MinimumHeight = PageConstants.HeaderLineHeight;
             cellTable3.AddCell(cell3);
 
             table.AddCell(new BasePdfCell(cell1, true));
@@ -1288,19 +1288,19 @@ namespace ObroRen.Helpers
         {
             PdfPTable table = new PdfPTable(3);
 
-            PdfPCell cell1 = new BasePdfCell(new Phrase(0, engTextLeft, fontLabel), 0 /*HAlign*/, 4 /*VAligh*/, 0, 10);
+            PdfPCell cell1 = new BasePdfCell(new Phrase(0, engTextLeft, fontLabel), 0 /*HAlign*/, 4 /*VAligh*/, 0, PageConstants.LINE_HEADER_TOP_PADDING);
 
             // U+200E is the left-to-right mark. Putting it before the Arabic part keeps the " - "
             // separator and the English text in left-to-right order within this centred cell.
             string LTR = '\u200E'.ToString();
 
-            PdfPCell cell2 = new BasePdfCell(new Phrase(0, $"{engTextCenter} - {LTR}{AeTextCenter}", fontLabel), 1 /*HAlign*/, 4 /*VAligh*/, 0, 10);
+            PdfPCell cell2 = new BasePdfCell(new Phrase(0, $"{engTextCenter} - {LTR}{AeTextCenter}", fontLabel), 1 /*HAlign*/, 4 /*VAligh*/, 0, PageConstants.LINE_HEADER_TOP_PADDING);
             cell2.RunDirection = 2;
 
             PdfPTable table2 = new PdfPTable(1);
             table2.RunDirection = 3;
 
-            PdfPCell cell3 = new BasePdfCell(new Phrase(0, AeTextRight, fontLabel), 0 /*HAlign*/, 4 /*VAligh*/, 0, 10);
+            PdfPCell cell3 = new BasePdfCell(new Phrase(0, AeTextRight, fontLabel), 0 /*HAlign*/, 4 /*VAligh*/, 0, PageConstants.LINE_HEADER_TOP_PADDING);
 
             table2.AddCell(cell3);
 
@@ -1339,12 +1339,12 @@ namespace ObroRen.Helpers
         {
             PdfPTable table = new PdfPTable(2);
 
-            PdfPCell cell1 = new BasePdfCell(new Phrase(0, engTextLeft, fontLabel), 0 /*HAlign*/, 4 /*VAligh*/, 0, 10);
+            PdfPCell cell1 = new BasePdfCell(new Phrase(0, engTextLeft, fontLabel), 0 /*HAlign*/, 4 /*VAligh*/, 0, PageConstants.LINE_HEADER_TOP_PADDING);
 
             PdfPTable table2 = new PdfPTable(1);
             table2.RunDirection = 3;
 
-            PdfPCell cell3 = new BasePdfCell(new Phrase(0, AeTextRight, fontLabel), 0 /*HAlign*/, 4 /*VAligh*/, 0, 10);
+            PdfPCell cell3 = new BasePdfCell(new Phrase(0, AeTextRight, fontLabel), 0 /*HAlign*/, 4 /*VAligh*/, 0, PageConstants.LINE_HEADER_TOP_PADDING);
 
             table2.AddCell(cell3);
 
@@ -1376,14 +1376,14 @@ namespace ObroRen.Helpers
         {
             PdfPTable table = new PdfPTable(3);
             PdfPCell cell1 = new BasePdfCell(new Phrase(0, cellText1, fontValue), 0 /*HAlign*/, 4, 0, 0, 0, 5);
-            cell1.MinimumHeight = 20;
+            cell1.MinimumHeight = PageConstants.LINE_HEIGHT;
             PdfPCell cell2 = new BasePdfCell(new Phrase(0, cellText2, fontValue), 1 /*HAlign*/, 4, 0, 0, 0, 5);
-            cell2.MinimumHeight = 20;
+            cell2.MinimumHeight = PageConstants.LINE_HEIGHT;
 
             PdfPTable cell3table = new PdfPTable(1);
             cell3table.RunDirection = 3;
             PdfPCell cell3 = new BasePdfCell(new Phrase(0, cellText3, fontValue), 0, 4, 0, 0, 0, 5);
-            cell3.MinimumHeight = 20;
+            cell3.MinimumHeight = PageConstants.LINE_HEIGHT;
             cell3table.AddCell(cell3);
 
             table.AddCell(new BasePdfCell(cell1, true));
@@ -1398,18 +1398,18 @@ namespace ObroRen.Helpers
         /// </summary>
         private PdfPTable CreateDetailCell_1_3(string cellText1, string cellText2, string cellText3, Font fontValue, bool firstLine)
         {
-            var firstLinePadding = firstLine ? 10 : 0;
+            var firstLinePadding = firstLine ? PageConstants.LINE_TOP_PADDING_FIRST_LINE : 0;
 
             PdfPTable table = new PdfPTable(3);
             PdfPCell cell1 = new BasePdfCell(new Phrase(0, cellText1, fontValue), 0, 4, 0, firstLinePadding, 0, 5);
-            cell1.MinimumHeight = 20 + (firstLine ? firstLinePadding : 0);
+            cell1.MinimumHeight = PageConstants.LINE_HEIGHT + (firstLine ? firstLinePadding : 0);
             PdfPCell cell2 = new BasePdfCell(new Phrase(0, cellText2, fontValue), 1, 4, 0, firstLinePadding, 0, 5);
-            cell2.MinimumHeight = 20 + (firstLine ? firstLinePadding : 0);
+            cell2.MinimumHeight = PageConstants.LINE_HEIGHT + (firstLine ? firstLinePadding : 0);
 
             PdfPTable cell3table = new PdfPTable(1);
             cell3table.RunDirection = 3;
             PdfPCell cell3 = new BasePdfCell(new Phrase(0, cellText3, fontValue), 0, 4, 0, firstLinePadding, 0, 5);
-            cell3.MinimumHeight = 20 + (firstLine ? firstLinePadding : 0);
+            cell3.MinimumHeight = PageConstants.LINE_HEIGHT + (firstLine ? firstLinePadding : 0);
             cell3table.AddCell(cell3);
 
             table.AddCell(new BasePdfCell(cell1, true));

@@ -246,8 +246,8 @@ namespace ObroRen.Helpers
             iTextSharp.text.Image bmp = iTextSharp.text.Image.GetInstance(imageBytes);
             // The logo is forced to 150 by 40 points whatever its own aspect ratio, so the header
             // row height stays the same on every page.
-            bmp.ScaleAbsoluteWidth(150);
-            bmp.ScaleAbsoluteHeight(40);
+            bmp.ScaleAbsoluteWidth(PageConstants.PAGE_LOGO_WIDTH);
+            bmp.ScaleAbsoluteHeight(PageConstants.PAGE_LOGO_HEIGHT);
             PdfPTable table = new PdfPTable(1);
             PdfPCell cell = new BasePdfCell(bmp, HAlign, VAligh);
             cell.PaddingTop = topPading;
