@@ -1121,9 +1121,9 @@ namespace ObroRen.Helpers
             row1.AddCell(cell11);
 
             PdfPTable cell12table = new PdfPTable(1);
-            // Run direction 3 is iText's right-to-left mode. The Arabic text is therefore shaped
-            // and ordered from the right inside this nested one-cell table.
-            cell12table.RunDirection = 3;
+            // The right-to-left run direction shapes the Arabic text and orders it from the right
+            // inside this nested one-cell table.
+            cell12table.RunDirection = PdfWriter.RUN_DIRECTION_RTL;
             PdfPCell cell12 = new BasePdfCell(new Phrase(0, text2, fontValue), 0 /*HAlign*/, 4 /*VAligh*/, 0, 0, 0, 5);
             cell12.MinimumHeight = PageConstants.NOTES_HEIGHT;
             cell12table.AddCell(new BasePdfCell(cell12, true));
@@ -1147,7 +1147,7 @@ namespace ObroRen.Helpers
             cell2.MinimumHeight = PageConstants.HeaderLineHeight;
 
             PdfPTable cellTable3 = new PdfPTable(1);
-            cellTable3.RunDirection = 3;
+            cellTable3.RunDirection = PdfWriter.RUN_DIRECTION_RTL;
             PdfPCell cell3 = new BasePdfCell(new Phrase(0, cellText3, fontLabel), 0 /*HAlign*/, 4, 0, 0);
             cell3.MinimumHeight = PageConstants.HeaderLineHeight;
             cellTable3.AddCell(cell3);
@@ -1173,7 +1173,7 @@ namespace ObroRen.Helpers
 
 
             PdfPTable table2 = new PdfPTable(1);
-            table2.RunDirection = 3;
+            table2.RunDirection = PdfWriter.RUN_DIRECTION_RTL;
 
             PdfPCell cell3 = new BasePdfCell(new Phrase(0, cellText3, fontLabel), 0 /*HAlign*/, 4, 0, 0);
             cell3.MinimumHeight = 15;
@@ -1192,7 +1192,7 @@ namespace ObroRen.Helpers
         {
             PdfPTable table = new PdfPTable(1);
             PdfPTable table1 = new PdfPTable(1);
-            table1.RunDirection = 3;
+            table1.RunDirection = PdfWriter.RUN_DIRECTION_RTL;
 
             PdfPCell cell1 = new BasePdfCell(new Phrase(0, cellText1, fontLabel), 0 /*HAlign*/, 4, 0, 0);
             cell1.MinimumHeight = 15;
@@ -1225,16 +1225,16 @@ namespace ObroRen.Helpers
         }
 
         /// <summary>
-        /// The Arabic helpers pass run direction 3 (right-to-left) and the English ones pass 0
-        /// (default). Otherwise they forward the same arguments to CreateCell.
+        /// The Arabic helpers pass the right-to-left run direction and the English ones the default
+        /// one. Otherwise they forward the same arguments to CreateCell.
         /// </summary>
         private PdfPTable CreateArabicCell(string text, int padding, Font font, int HAligh, int VAligh)
         {
-            return CreateCell(text, padding, font, HAligh, VAligh, 3);
+            return CreateCell(text, padding, font, HAligh, VAligh, PdfWriter.RUN_DIRECTION_RTL);
         }
         private PdfPTable CreateArabicCell(string text, int padding, Font font, int HAligh, int VAligh, int topPadding)
         {
-            return CreateCell(text, padding, font, HAligh, VAligh, 3, topPadding);
+            return CreateCell(text, padding, font, HAligh, VAligh, PdfWriter.RUN_DIRECTION_RTL, topPadding);
         }
         /// <summary>
         /// Despite its name, this sets only top padding. It is identical to the six-argument
@@ -1242,45 +1242,45 @@ namespace ObroRen.Helpers
         /// </summary>
         private PdfPTable CreateArabicCellWithHeight(string text, int padding, Font font, int HAligh, int VAligh, int topPadding)
         {
-            return CreateCell(text, padding, font, HAligh, VAligh, 3, topPadding);
+            return CreateCell(text, padding, font, HAligh, VAligh, PdfWriter.RUN_DIRECTION_RTL, topPadding);
         }
         private PdfPTable CreateArabicCell(string text, int padding, Font font, int HAligh, int VAligh, int topPadding, int leftPadding)
         {
-            return CreateCell(text, padding, font, HAligh, VAligh, 3, topPadding, leftPadding);
+            return CreateCell(text, padding, font, HAligh, VAligh, PdfWriter.RUN_DIRECTION_RTL, topPadding, leftPadding);
         }
 
 
         private PdfPTable CreateEnglishCell(string text, int padding, Font font, int HAligh, int VAligh)
         {
-            return CreateCell(text, padding, font, HAligh, VAligh, 0);
+            return CreateCell(text, padding, font, HAligh, VAligh, PdfWriter.RUN_DIRECTION_DEFAULT);
         }
         private PdfPTable CreateEnglishCell(string text, int padding, Font font, int HAligh, int VAligh, int topPadding)
         {
-            return CreateCell(text, padding, font, HAligh, VAligh, 0, topPadding);
+            return CreateCell(text, padding, font, HAligh, VAligh, PdfWriter.RUN_DIRECTION_DEFAULT, topPadding);
         }
         private PdfPTable CreateEnglishCell(string text, int padding, Font font, int HAligh, int VAligh, int topPadding, int leftPadding)
         {
-            return CreateCell(text, padding, font, HAligh, VAligh, 0, topPadding, leftPadding);
+            return CreateCell(text, padding, font, HAligh, VAligh, PdfWriter.RUN_DIRECTION_DEFAULT, topPadding, leftPadding);
         }
 
 
         private PdfPTable CreateArabicCell(string text, int padding, Font font, int HAligh, int VAligh, int topPadding, int leftPadding, int rightPadding)
         {
-            return CreateCell(text, padding, font, HAligh, VAligh, 3, topPadding, leftPadding, rightPadding);
+            return CreateCell(text, padding, font, HAligh, VAligh, PdfWriter.RUN_DIRECTION_RTL, topPadding, leftPadding, rightPadding);
         }
         private PdfPTable CreateEnglishCell(string text, int padding, Font font, int HAligh, int VAligh, int topPadding, int leftPadding, int rightPadding)
         {
-            return CreateCell(text, padding, font, HAligh, VAligh, 0, topPadding, leftPadding, rightPadding);
+            return CreateCell(text, padding, font, HAligh, VAligh, PdfWriter.RUN_DIRECTION_DEFAULT, topPadding, leftPadding, rightPadding);
         }
 
 
         private PdfPTable CreateArabicCell(string text, int padding, Font font, int HAligh, int VAligh, int topPadding, int leftPadding, int rightPadding, int bottomPadding)
         {
-            return CreateCell(text, padding, font, HAligh, VAligh, 3, topPadding, leftPadding, rightPadding, bottomPadding);
+            return CreateCell(text, padding, font, HAligh, VAligh, PdfWriter.RUN_DIRECTION_RTL, topPadding, leftPadding, rightPadding, bottomPadding);
         }
         private PdfPTable CreateEnglishCell(string text, int padding, Font font, int HAligh, int VAligh, int topPadding, int leftPadding, int rightPadding, int bottomPadding)
         {
-            return CreateCell(text, padding, font, HAligh, VAligh, 0, topPadding, leftPadding, rightPadding, bottomPadding);
+            return CreateCell(text, padding, font, HAligh, VAligh, PdfWriter.RUN_DIRECTION_DEFAULT, topPadding, leftPadding, rightPadding, bottomPadding);
         }
 
         // h1
@@ -1295,10 +1295,10 @@ namespace ObroRen.Helpers
             string LTR = '\u200E'.ToString();
 
             PdfPCell cell2 = new BasePdfCell(new Phrase(0, $"{engTextCenter} - {LTR}{AeTextCenter}", fontLabel), 1 /*HAlign*/, 4 /*VAligh*/, 0, PageConstants.LINE_HEADER_TOP_PADDING);
-            cell2.RunDirection = 2;
+            cell2.RunDirection = PdfWriter.RUN_DIRECTION_LTR;
 
             PdfPTable table2 = new PdfPTable(1);
-            table2.RunDirection = 3;
+            table2.RunDirection = PdfWriter.RUN_DIRECTION_RTL;
 
             PdfPCell cell3 = new BasePdfCell(new Phrase(0, AeTextRight, fontLabel), 0 /*HAlign*/, 4 /*VAligh*/, 0, PageConstants.LINE_HEADER_TOP_PADDING);
 
@@ -1319,10 +1319,10 @@ namespace ObroRen.Helpers
             string LTR = '\u200E'.ToString();
 
             PdfPCell cell2 = new BasePdfCell(new Phrase(0, $"{engTextCenter} - {LTR}{AeTextCenter}", fontLabel), 1 /*HAlign*/, 4 /*VAligh*/, 0, topPadding);
-            cell2.RunDirection = 2;
+            cell2.RunDirection = PdfWriter.RUN_DIRECTION_LTR;
 
             PdfPTable table2 = new PdfPTable(1);
-            table2.RunDirection = 3;
+            table2.RunDirection = PdfWriter.RUN_DIRECTION_RTL;
 
             PdfPCell cell3 = new BasePdfCell(new Phrase(0, AeTextRight, fontLabel), 0 /*HAlign*/, 4 /*VAligh*/, 0, topPadding);
 
@@ -1342,7 +1342,7 @@ namespace ObroRen.Helpers
             PdfPCell cell1 = new BasePdfCell(new Phrase(0, engTextLeft, fontLabel), 0 /*HAlign*/, 4 /*VAligh*/, 0, PageConstants.LINE_HEADER_TOP_PADDING);
 
             PdfPTable table2 = new PdfPTable(1);
-            table2.RunDirection = 3;
+            table2.RunDirection = PdfWriter.RUN_DIRECTION_RTL;
 
             PdfPCell cell3 = new BasePdfCell(new Phrase(0, AeTextRight, fontLabel), 0 /*HAlign*/, 4 /*VAligh*/, 0, PageConstants.LINE_HEADER_TOP_PADDING);
 
@@ -1360,7 +1360,7 @@ namespace ObroRen.Helpers
 
             PdfPCell cell1 = new BasePdfCell(new Phrase(0, engTextLeft, fontLabel), 0 /*HAlign*/, 4 /*VAligh*/, leftPadding, topPadding);
             PdfPTable table2 = new PdfPTable(1);
-            table2.RunDirection = 3;
+            table2.RunDirection = PdfWriter.RUN_DIRECTION_RTL;
 
             PdfPCell cell3 = new BasePdfCell(new Phrase(0, AeTextRight, fontLabel), 0 /*HAlign*/, 4 /*VAligh*/, 0, topPadding);
 
@@ -1381,7 +1381,7 @@ namespace ObroRen.Helpers
             cell2.MinimumHeight = PageConstants.LINE_HEIGHT;
 
             PdfPTable cell3table = new PdfPTable(1);
-            cell3table.RunDirection = 3;
+            cell3table.RunDirection = PdfWriter.RUN_DIRECTION_RTL;
             PdfPCell cell3 = new BasePdfCell(new Phrase(0, cellText3, fontValue), 0, 4, 0, 0, 0, 5);
             cell3.MinimumHeight = PageConstants.LINE_HEIGHT;
             cell3table.AddCell(cell3);
@@ -1407,7 +1407,7 @@ namespace ObroRen.Helpers
             cell2.MinimumHeight = PageConstants.LINE_HEIGHT + (firstLine ? firstLinePadding : 0);
 
             PdfPTable cell3table = new PdfPTable(1);
-            cell3table.RunDirection = 3;
+            cell3table.RunDirection = PdfWriter.RUN_DIRECTION_RTL;
             PdfPCell cell3 = new BasePdfCell(new Phrase(0, cellText3, fontValue), 0, 4, 0, firstLinePadding, 0, 5);
             cell3.MinimumHeight = PageConstants.LINE_HEIGHT + (firstLine ? firstLinePadding : 0);
             cell3table.AddCell(cell3);
