@@ -37,7 +37,7 @@ namespace ObroRen.Helpers
         /// </summary>
         internal void CreateDocument(DocumentViewModel DocumentModel, string filePath)
         {
-            using (var fs = PdfStream = new FileStream(filePath, FileMode.Create))
+            using (PdfStream = new FileStream(filePath, FileMode.Create))
             {
                 DocRef = new Document(PageSize.A4, PageConstants.PAGE_LEFT_MARGIN, PageConstants.PAGE_RIGHT_MARGIN, PageConstants.PAGE_TOP_MARGIN, PageConstants.PAGE_BOTTOM_MARGIN);
 
@@ -66,7 +66,7 @@ namespace ObroRen.Helpers
         /// </summary>
         internal FileStream CreateFileStream(DocumentViewModel DocumentModel, string filePath)
         {
-            using (var fs = PdfStream = new FileStream(filePath, FileMode.Create))
+            using (PdfStream = new FileStream(filePath, FileMode.Create))
             {
                 DocRef = new Document(PageSize.A4, PageConstants.PAGE_LEFT_MARGIN, PageConstants.PAGE_RIGHT_MARGIN, PageConstants.PAGE_TOP_MARGIN, PageConstants.PAGE_BOTTOM_MARGIN);
 
@@ -111,7 +111,6 @@ namespace ObroRen.Helpers
                 // 287.5, so the gap is always 20 out of 595 of the table width.
                 HeaderTable.SetWidths(new float[] { (DocRef.PageSize.Width / 2 - 10), 20, (DocRef.PageSize.Width / 2) - 10 });
 
-                //Init 1
                 PdfPTable tableCenter = new PdfPTable(1);
 
                 PdfPTable titleArabic = CreateArabicCell(header.Title.AeValue, 0, Fonts.DRALADEX_Office_Bold_18ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_TEXT_COLOR)), 0, 5, 20, 0, 20);//Arabic Title
@@ -144,7 +143,6 @@ namespace ObroRen.Helpers
                     tableCenter.AddCell(new BasePdfCell(subTitle2restEng));
                 }
 
-                //Init 2
                 PdfPTable ContactTable = new PdfPTable(1);//Left
 
                 PdfPTable Table1Left = new PdfPTable(2);
