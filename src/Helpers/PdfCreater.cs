@@ -149,10 +149,10 @@ namespace ObroRen.Helpers
                 PdfPTable Table11 = new PdfPTable(1);
                 PdfPTable Table21 = new PdfPTable(1);
 
-                PdfPTable BardLabelAe = CreateArabicCell(header.BarImageLabel.AeValue, 0, Fonts.DRALADEX_Office_Bold_10pt, 1, 5, 10);
-                PdfPTable BardLabelEng = CreateEnglishCell(header.BarImageLabel.EngValue, 0, Fonts.DRALADEX_Office_Bold_10pt, 1, 5, 0, 0, 0, 5);
+                PdfPTable BarImageLabelAe = CreateArabicCell(header.BarImageLabel.AeValue, 0, Fonts.DRALADEX_Office_Bold_10pt, 1, 5, 10);
+                PdfPTable BarImageLabelEng = CreateEnglishCell(header.BarImageLabel.EngValue, 0, Fonts.DRALADEX_Office_Bold_10pt, 1, 5, 0, 0, 0, 5);
 
-                PdfPTable Bard = CreateCellBarImage(header.BarImage, 0, 1, 5, 10, 10, 10, 10);
+                PdfPTable BarImage = CreateCellBarImage(header.BarImage, 0, 1, 5, 10, 10, 10, 10);
 
                 PdfPTable BookingNumberLabelAe = CreateArabicCell(header.ReferenceLabel.AeValue, 0, Fonts.DRALADEX_Office_Bold_10ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_REF_LABEL_TEXT_COLOR)), 0, 5, 60, 0, 10);
                 PdfPTable BookingNumberLabelEng = CreateEnglishCell(header.ReferenceLabel.EngValue, 0, Fonts.DRALADEX_Office_Bold_10ptWithColor(FontProperties.GetBaseColor(PageConstants.HEADER_REF_LABEL_TEXT_COLOR)), 2, 5, 0, 0, 10);
@@ -160,10 +160,10 @@ namespace ObroRen.Helpers
 
                 // Sets a negative Top on the Arabic badge label's inner cell. This only adjusts
                 // that cell's position relative to the English label.
-                BardLabelAe.GetRow(0).GetCells()[0].Top = -30;
-                Table11.AddCell(new BasePdfCell(BardLabelAe));
-                Table11.AddCell(new BasePdfCell(BardLabelEng));
-                Table11.AddCell(new BasePdfCell(Bard));
+                BarImageLabelAe.GetRow(0).GetCells()[0].Top = -30;
+                Table11.AddCell(new BasePdfCell(BarImageLabelAe));
+                Table11.AddCell(new BasePdfCell(BarImageLabelEng));
+                Table11.AddCell(new BasePdfCell(BarImage));
 
                 // The badge is green only when the English label exactly equals "Passed". Any
                 // other text, including different case, shows red.
@@ -639,11 +639,11 @@ namespace ObroRen.Helpers
         /// </summary>
         private LineViewModel[] MergeLinesAndPaging(LineViewModel[] minorMistakes, LineViewModel[] majorMistakes, ref bool isFirstPage)
         {
-            List<LineViewModel> container1 = new List<LineViewModel>();
-            List<LineViewModel> container2 = new List<LineViewModel>();
+            List<LineViewModel> lines = new List<LineViewModel>();
+            List<LineViewModel> linesToPrint = new List<LineViewModel>();
 
-            container1.AddRange(minorMistakes);
-            container1.AddRange(majorMistakes);
+            lines.AddRange(minorMistakes);
+            lines.AddRange(majorMistakes);
 
             // The counter starts at 1 and is tested before it is incremented. On the first page
             // the modulo first hits 0 at the 15th line. On later pages it hits 0 every 21 lines
@@ -651,9 +651,9 @@ namespace ObroRen.Helpers
             var itemsNumber = 1;
             var isSecondPage = false;
 
-            for (int i = 0; i < container1.Count; i++)
+            for (int i = 0; i < lines.Count; i++)
             {
-                var item = container1[i];
+                var item = lines[i];
 
                 // isSecondPage flips only once, at the first break. After that, every break uses
                 // the 21-line size, and each break resets the counter.
@@ -712,16 +712,16 @@ namespace ObroRen.Helpers
                 // path needs the line to have a parent and a grandparent.
                 if (!item.Skip)
                 {
-                    container2.Add(item);
+                    linesToPrint.Add(item);
                 }
                 else if (item.IsPageBreak)//copy the category and subtitle align
                 {
-                    container2.Add(item.Parent.Parent);
-                    container2.Add(item.Parent);
+                    linesToPrint.Add(item.Parent.Parent);
+                    linesToPrint.Add(item.Parent);
                 }
             }
 
-            return container2.ToArray();
+            return linesToPrint.ToArray();
         }
 
         private LineViewModel[] PrepareMistakesModel(LineViewModel[] minorMistakes, LineViewModel[] majorMistakes, ref bool isFirstPage)
