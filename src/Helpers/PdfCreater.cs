@@ -757,9 +757,8 @@ namespace ObroRen.Helpers
 
                 if (line.IsCategory)
                 {
-                    // Both branches of the conditional pass false, so in this loop a section title
-                    // never gets the extra top padding.
-                    PrintMistakesHeader(line.Name, line.RecurrenceName, mistakesTable, ref itemNumber, line.IsFirstPage == false ? false : false);
+                    // In this loop a section title never gets the extra top padding.
+                    PrintMistakesHeader(line.Name, line.RecurrenceName, mistakesTable, ref itemNumber, false);
                 }
                 else if (line.IsSubCategory)
                 {
@@ -828,7 +827,7 @@ namespace ObroRen.Helpers
 
                 if (line.IsCategory)
                 {
-                    PrintMistakesHeader(line.Name, line.RecurrenceName, mistakesTable, ref itemNumber, line.IsFirstPage == false ? false : false);
+                    PrintMistakesHeader(line.Name, line.RecurrenceName, mistakesTable, ref itemNumber, false);
                 }
                 else if (line.IsSubCategory)
                 {
